@@ -119,8 +119,8 @@ namespace NWN2_Audolo
         {
              int textlen=StatusAnzeige.Text.Length;
              if (textlen > 0)
-                 StatusAnzeige.Select(textlen-1, 1);
-          StatusAnzeige.SelectedText += Text;
+                 StatusAnzeige.Select(textlen, 0);
+          StatusAnzeige.SelectedText = Text;
 
           StatusAnzeige.ScrollToCaret();
           StatusAnzeige.Update();
