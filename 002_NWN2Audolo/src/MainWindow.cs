@@ -333,9 +333,10 @@ namespace NWN2_Audolo
         {
             listView1.Items.Clear();
 
+            StreamReader myFile = null;
             try
             {
-                StreamReader myFile = System.IO.File.OpenText(Download_File_List);
+                myFile = System.IO.File.OpenText(Download_File_List);
                 string one_line;
                 while ((one_line = myFile.ReadLine()) != null)
                 {
@@ -367,12 +368,16 @@ namespace NWN2_Audolo
                     }
 
                 }
-                myFile.Close();
             }
             catch (Exception eee)
             {
                  AddTextToProtokoll("Error:" + "\r\n" );
                  AddTextToProtokoll(eee.Message + "\r\n");
+            }
+            finally
+            {
+                if (myFile != null)
+                { myFile.Close(); }
             }
 
         }//CheckLocalFiles
@@ -567,35 +572,46 @@ namespace NWN2_Audolo
 
 
             string one_line;
-            while ((one_line = myFile.ReadLine()) != null)
+            try
             {
-                one_line = one_line.Trim();
+                while ((one_line = myFile.ReadLine()) != null)
+                {
+                    one_line = one_line.Trim();
               
-                if ((one_line.Length > 0) && (one_line[0]!='#'))
-                {  
-                    string[] list = one_line.Split('\t');
-                    if (list.Length >= 2)
-                    {
-                        string remoteFile = list[0];
-                        string LocalFile = list[1];
+                    if ((one_line.Length > 0) && (one_line[0]!='#'))
+                    {  
+                        string[] list = one_line.Split('\t');
+                        if (list.Length >= 2)
+                        {
+                            string remoteFile = list[0];
+                            string LocalFile = list[1];
 
-                        AddTextToProtokoll("Check local File:" + LocalFile + " ");
-                        string CheckSum = GetChecksum(LocalFile);
+                            AddTextToProtokoll("Check local File:" + LocalFile + " ");
+                            string CheckSum = GetChecksum(LocalFile);
 
-                        one_line = remoteFile + "\t" + LocalFile + "\t" + CheckSum;
+                            one_line = remoteFile + "\t" + LocalFile + "\t" + CheckSum;
 
+                        }
+                        else
+                        {
+                            AddTextToProtokoll(" Error: Wrong syntax in " +Download_File_List+" file. This line will be ignored:'" + one_line + "'" + "\r\n");
+                        }
                     }
-                    else
-                    {
-                        AddTextToProtokoll(" Error: Wrong syntax in " +Download_File_List+" file. This line will be ignored:'" + one_line + "'" + "\r\n");
-                    }
+                    AddTextToProtokoll(one_line + "\r\n");
+                    wFile.WriteLine(one_line);
                 }
-                AddTextToProtokoll(one_line + "\r\n");
-                wFile.WriteLine(one_line);
             }
-
-            myFile.Close();
-            wFile.Close();
+            catch (Exception eee)
+            {
+                AddTextToProtokoll("Error:" + "\r\n");
+                AddTextToProtokoll(eee.Message + "\r\n");
+                return;
+            }
+            finally
+            {
+                myFile.Close();
+                wFile.Close();
+            }
 
             AddTextToProtokoll("\r\n" +" Done. Please rename the file, before you upload it." + "\r\n");
         }
