@@ -170,9 +170,9 @@ namespace NWN2_Audolo
                    if (Progress <= 8000)
                    { DL = Progress.ToString() + " Byte"; }
                    else if (Progress <= 8000000)
-                   { int xx = Progress / 1024; DL = xx.ToString() + " kByte"; }
+                   { DL = (Progress / 1024).ToString() + " kByte"; }
                    else
-                   { int xx = Progress / 1024 / 1024; DL = xx.ToString() + " MByte"; }
+                   { DL = (Progress / 1024 / 1024).ToString() + " MByte"; }
                    DLTime = Math.Round(DlTime.TotalSeconds).ToString() + " sec";
                    double x = Progress/ms;
                    x = Math.Round(x, 1);
@@ -210,8 +210,7 @@ namespace NWN2_Audolo
                     string[] adr = downloadUrl.Split('|');
                     if (adr.Length != 3) 
                     { 
-                        string ux="Error: Wrong Custom URL Format! Please Use <URL>|<Login>|<Password> (Full URL:"+downloadUrl+")";
-                        throw new Exception(ux); }
+                        throw new Exception("Error: Wrong Custom URL Format! Please Use <URL>|<Login>|<Password> (Full URL:"+downloadUrl+")"); }
                     string url=adr[0];
                     string login=adr[1];
                     string password=adr[2];
@@ -313,8 +312,7 @@ namespace NWN2_Audolo
             try
 			{
 				AddTextToProtokoll("Start decompress of File "+seven_zFile+"\r\n");
-                string[] arr2 = { "d", seven_zFile, LocalFile };
-                SevenZip.LzmaAlone.Main2(arr2);
+                SevenZip.LzmaAlone.Main2(new string[] { "d", seven_zFile, LocalFile });
 
 				AddTextToProtokoll("Decompress complete." +"\r\n");
 				StatusDecompres = "ok";
