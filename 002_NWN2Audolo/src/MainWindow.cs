@@ -269,14 +269,14 @@ namespace NWN2_Audolo
                 
                 AddTextToProtokoll("Error:" +"\r\n");
                 AddTextToProtokoll(x.Message +"\r\n");
-                erg = "nok (" + x.Message + ")"; ;
+                erg = "nok (" + x.Message + ")";
             }
             catch (System.IO.IOException x)
             {
                 
                 AddTextToProtokoll("Error:" +"\r\n");
                 AddTextToProtokoll(x.Message + "\r\n");
-                erg = "nok (" + x.Message + ")"; ;
+                erg = "nok (" + x.Message + ")";
             }
             catch (Exception x)
             {
@@ -419,7 +419,7 @@ namespace NWN2_Audolo
                 x.EnsureVisible(); // scroll it into view
                 string remoteFile = x.Text;
                 string LocalFile = x.SubItems[1].Text;
-                string Status = (x.SubItems[2].Text);
+                string Status = x.SubItems[2].Text;
               
 
                 string LocalDownloadFilename;
@@ -546,7 +546,7 @@ namespace NWN2_Audolo
             }
             catch
             {
-                MessageBox.Show("Sorry, I can't open the File:" + INI_File + "\n Have you already saved some Adddress?", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop); ;
+                MessageBox.Show("Sorry, I can't open the File:" + INI_File + "\n Have you already saved some Adddress?", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
 
         }
