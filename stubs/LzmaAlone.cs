@@ -21,8 +21,8 @@ namespace SevenZip
                 if (inStream.Read(header, 0, header.Length) != header.Length)
                     throw new Exception("The file " + args[1] + " is too short.");
                 byte[] properties = new byte[5];
-                Array.Copy(header, properties, 5);
-                long outSize = BitConverter.ToInt64(header, 5);
+                Array.Copy(header, properties, properties.Length);
+                long outSize = BitConverter.ToInt64(header, properties.Length);
 
                 using (LzmaStream decoder = new LzmaStream(properties, inStream, inStream.Length - header.Length, outSize))
                 using (FileStream outStream = File.Create(args[2]))
